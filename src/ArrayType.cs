@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum ArrayType {
+	/// <summary>
+	/// Values are set explicitly so stored integers keep their meaning if members are reordered.
+	/// </summary>
+	Float = 0,
+	Int32 = 1,
+	Bool = 2,
+	String = 3,
+	Vector2 = 4,
+	Vector3 = 5,
+	Quaternion = 6,
+	Color = 7
+}

@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GreenCylinderController : MonoBehaviour
+{
+	
+    public virtual void Start()
+	{}
+
+	
+	public virtual void Update()
+	{}
+
+	
+	/// <summary>
+	/// Every second player hit swaps the hit object's material to materials[1]; other hits use
+	/// materials[0].
+	/// </summary>
+	public virtual void OnCollisionEnter(Collision collisionObj)
+	{
+    	if(collisionObj.gameObject.tag == "Player")
+    	{
+			++counter;
+    		if(counter == 2)
+    		{
+				collisionObj.gameObject.renderer.material = (materials[1] as Material);
+				counter = 0;
+    		}
+    		else
+			{
+                collisionObj.gameObject.renderer.material = (materials[0] as Material);
+			}
+    	}
+	}
+	
+	
+       public Material[] materials;
+
+       public int counter;
+    
+}
