@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in keeps its state in statics, as Unity does, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs each test in scenes that the example host builds, with a score table of its own.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Engine.build = Scenes.Build;
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+		MainMenuController.EnterTextbox = "Ann";
+		Input.held.Clear();
+		Input.axes.Clear();
+		Play(0);
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.path);
+	}
+
+	/// <summary>
+	/// Loads the scene and runs its first frame.
+	/// </summary>
+	protected static void Play(int level)
+	{
+		Engine.Load(level);
+		Engine.Frame();
+	}
+
+	protected static GameObject Cannon()
+	{
+		return GameObject.FindGameObjectWithTag("Player");
+	}
+
+	protected static GameObject[] Tagged(string tag)
+	{
+		return Engine.objects.Where(o => o.tag == tag).ToArray();
+	}
+}
