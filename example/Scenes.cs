@@ -29,6 +29,7 @@ public static class Scenes
 	private static void LevelOne()
 	{
 		GameObject bullet = Bullet();
+		bullet.AddComponent<BulletController>();
 		GameObject cannon = Cannon();
 		CanonShootingController shooting = cannon.AddComponent<CanonShootingController>();
 		shooting.bullet = bullet.rigidbody;

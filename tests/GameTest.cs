@@ -45,4 +45,32 @@ public abstract class GameTest : IDisposable
 	{
 		return Engine.objects.Where(o => o.tag == tag).ToArray();
 	}
+
+	/// <summary>
+	/// The running level's shooting controller, the first script on the cannon.
+	/// </summary>
+	protected static MonoBehaviour Shooting()
+	{
+		return Cannon().components.OfType<MonoBehaviour>().First();
+	}
+
+	/// <summary>
+	/// Sets the running level's static score or playerLife.
+	/// </summary>
+	protected static void Set(string field, int value)
+	{
+		Shooting().GetType().GetField(field).SetValue(null, value);
+	}
+
+	/// <summary>
+	/// A bullet from the level's prefab meets the target in one frame; then the spent bullet
+	/// leaves, so that it meets nothing else.
+	/// </summary>
+	protected static void Hit(GameObject target)
+	{
+		Rigidbody prefab = (Rigidbody)Shooting().GetType().GetField("bullet").GetValue(Shooting());
+		Rigidbody bullet = (Rigidbody)UnityEngine.Object.Instantiate(prefab, target.transform.position, Quaternion.identity);
+		Engine.Frame();
+		Engine.objects.Remove(bullet.gameObject);
+	}
 }
