@@ -67,9 +67,8 @@ public class CanonShootingController : MonoBehaviour
 		    Application.LoadLevel(0);
 		}
 		    
-        // Exact equality: a score that steps past 29 without landing on it never advances to level
-        // two.
-        if(score == 29)
+        // A score of 29 or more advances to level two.
+        if(score >= 29)
         {
 		    
 			Application.LoadLevel(2);
@@ -147,8 +146,7 @@ public class CanonShootingController : MonoBehaviour
 			   // empty slots are filled with zero.
 			   UnityEngine.PlayerPrefs.SetInt(i + "score", tempScore);
 			   
-			   // This writes the "MyName" key while the occupied branch reads and writes "UName".
-			   UnityEngine.PlayerPrefs.SetString(i + "MyName", tempUser);
+			   UnityEngine.PlayerPrefs.SetString(i + "UName", tempUser);
 			   
 			   tempScore = 0;
 			   

@@ -58,7 +58,7 @@ public class LevelThreeCanonShootingController : MonoBehaviour
 			amountOfForce = 2;
         }
 	    
-	    // Both branches can trigger in the same frame, saving twice before the load.
+	    // The last life lost ends the game; otherwise a score of 50 or more does.
 	    if(playerLife <= 0)
 		{
 			
@@ -67,8 +67,7 @@ public class LevelThreeCanonShootingController : MonoBehaviour
 		    Application.LoadLevel(0);
 		}
 		    
-        // Exact equality at 50; a pickup or penalty step that skips 50 leaves the game running.
-        if(score == 50)
+        else if(score >= 50)
         {
 		    
 		    SavingScore(score, MainMenuController.EnterTextbox);
@@ -125,10 +124,9 @@ public class LevelThreeCanonShootingController : MonoBehaviour
             
             else
             { 
-			   // Empty slots use the "MyName" key, unlike "UName" above.
 			   UnityEngine.PlayerPrefs.SetInt(i + "score", tempScore);
 			   
-			   UnityEngine.PlayerPrefs.SetString(i + "MyName", tempUser);
+			   UnityEngine.PlayerPrefs.SetString(i + "UName", tempUser);
 			   
 			   tempScore = 0;
 			   

@@ -67,8 +67,8 @@ public class LevelTwoCanonShootingController : MonoBehaviour
 		    Application.LoadLevel(0);
 		}
 		    
-        // Exact match at 40 is needed to advance; overshooting skips the level change.
-        if(score == 40)
+        // A score of 40 or more advances to level three.
+        if(score >= 40)
         {
 		    
 			Application.LoadLevel(3);
@@ -124,8 +124,7 @@ public class LevelTwoCanonShootingController : MonoBehaviour
             { 
 			   UnityEngine.PlayerPrefs.SetInt(i + "score", tempScore);
 			   
-			   // Empty slots write "MyName" while occupied slots use "UName".
-			   UnityEngine.PlayerPrefs.SetString(i + "MyName", tempUser);
+			   UnityEngine.PlayerPrefs.SetString(i + "UName", tempUser);
 			   
 			   tempScore = 0;
 			   

@@ -17,6 +17,9 @@ public abstract class GameTest : IDisposable
 		Engine.build = Scenes.Build;
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		MainMenuController.EnterTextbox = "Ann";
+		// Levels two and three start from the score of the level before them.
+		CanonShootingController.score = 0;
+		LevelTwoCanonShootingController.score = 0;
 		Input.held.Clear();
 		Input.axes.Clear();
 		Play(0);

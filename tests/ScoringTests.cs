@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -54,33 +55,55 @@ public class ScoringTests : GameTest
 		Assert.InRange(at.y, -10, 7);
 		Assert.Equal(5, at.z);
 		Set("score", 10);
+		// Clear of the cylinders, so that the bullet meets the pickup alone.
+		pickup.transform.position = new Vector3(0, -12, 5);
 		Hit(pickup);
 		Assert.Contains("Hit Score: 11", GUI.labels);
 		Assert.Empty(Tagged("SpecialScore"));
 	}
 
-	[Fact]
-	public void LevelOneAtItsTargetLoadsLevelTwoWithItsScoreAndFourLives()
+	[Theory]
+	[InlineData(1, 28, "Green", "LEVEL TWO", 29, 4)]
+	[InlineData(2, 39, "Blue", "LEVEL THREE", 41, 2)]
+	public void AScoreReachingOrSteppingOverTheTargetLoadsTheNextLevel(int level, int score, string colour, string next, int nextScore, int nextLives)
 	{
-		Play(1);
-		Set("score", 28);
-		Hit(Tagged("Green")[0]);
-		Assert.Equal(2, Engine.level);
+		Play(level);
+		Set("score", score);
+		Hit(Tagged(colour)[0]);
+		Assert.Equal(level + 1, Engine.level);
 		Engine.Frame();
-		Assert.Equal(new string[] { "LEVEL TWO", "Name: Ann", "Hit Score: 29", "Life: 4" }, GUI.labels);
+		Assert.Equal(new string[] { next, "Name: Ann", "Hit Score: " + nextScore, "Life: " + nextLives }, GUI.labels);
 	}
 
-	[Fact]
-	public void LevelOnesLastLifeSavesTheScoreUnderTheNameAndLoadsTheMenu()
+	[Theory]
+	[InlineData(1, 5)]
+	[InlineData(3, 48)]
+	public void TheLastLifeSavesTheScoreOnceUnderTheNameAndLoadsTheMenu(int level, int score)
 	{
-		PlayerPrefs.SetInt("0score", 3);
-		PlayerPrefs.SetString("0UName", "Bob");
-		Play(1);
-		Set("score", 5);
+		Play(level);
+		Set("score", score);
 		Set("playerLife", 1);
 		Hit(Tagged("Blue")[0]);
 		Assert.Equal(0, Engine.level);
 		Engine.Frame();
-		Assert.Contains("Ann:7", GUI.labels);
+		Assert.Equal(new string[] { "Ann:" + (score + 2), ":0", ":0", ":0", ":0" }, GUI.labels.TakeLast(5));
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void TheTableKeepsTheFiveHighestScoresInOrderWithTheirNames(int level)
+	{
+		foreach((string name, int score) in new (string, int)[] { ("Ann", 10), ("Bob", 20), ("Cid", 5), ("Dee", 7), ("Eve", 3), ("Fay", 8) })
+		{
+			Play(level);
+			MainMenuController.EnterTextbox = name;
+			Set("score", score);
+			Set("playerLife", 0);
+			Engine.Frame();
+		}
+		Engine.Frame();
+		Assert.Equal(new string[] { "Bob:20", "Ann:10", "Fay:8", "Dee:7", "Cid:5" }, GUI.labels.TakeLast(5));
 	}
 }
