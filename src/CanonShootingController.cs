@@ -67,8 +67,8 @@ public class CanonShootingController : MonoBehaviour
 		    Application.LoadLevel(0);
 		}
 		    
-        // A score of 29 or more advances to level two.
-        if(score >= 29)
+        // Otherwise a score of 29 or more advances to level two.
+        else if(score >= 29)
         {
 		    
 			Application.LoadLevel(2);

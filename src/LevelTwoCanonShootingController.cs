@@ -67,8 +67,8 @@ public class LevelTwoCanonShootingController : MonoBehaviour
 		    Application.LoadLevel(0);
 		}
 		    
-        // A score of 40 or more advances to level three.
-        if(score >= 40)
+        // Otherwise a score of 40 or more advances to level three.
+        else if(score >= 40)
         {
 		    
 			Application.LoadLevel(3);

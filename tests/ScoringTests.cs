@@ -76,7 +76,7 @@ public class ScoringTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(1, 5)]
+	[InlineData(1, 27)]
 	[InlineData(3, 48)]
 	public void TheLastLifeSavesTheScoreOnceUnderTheNameAndLoadsTheMenu(int level, int score)
 	{
