@@ -50,7 +50,7 @@ public class LevelThreeBulletController : MonoBehaviour
 		// entries must exist.
 		if(transform.position.y > 1)
 		{
-			renderer.material = (materialsArray[1] as Material);
+			renderer.material = materialsArray[1];
 		}
 		else
 		{
@@ -119,8 +119,7 @@ public class LevelThreeBulletController : MonoBehaviour
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 
-	    	// The float Range overload is used then truncated, so y lies in -10 to 7.
-	    	int temp2 = (int) UnityEngine.Random.Range(-10, 8);
+	    	int temp2 = UnityEngine.Random.Range(-10, 8);
 	    	
 	    	Vector3 temp_vector2 = specialPointsEmmiter.gameObject.transform.position;
 	    	

@@ -95,12 +95,12 @@ public class LevelThreeCylinderGenerator : MonoBehaviour
 			counter++;
     		if(counter == 2)
     		{
-				collisionObj.gameObject.renderer.material = (materials[1] as Material);
+				collisionObj.gameObject.renderer.material = materials[1];
 				counter = 0;
     		}
     		else
 			{
-                collisionObj.gameObject.renderer.material = (materials[0] as Material);
+                collisionObj.gameObject.renderer.material = materials[0];
 			}
     	}
 	}

@@ -46,7 +46,7 @@ public class LevelTwoBulletController : MonoBehaviour
 		// Height above 1 picks the second material; the array needs two entries.
 		if(transform.position.y > 1)
 		{
-			renderer.material = (materialsArray[1] as Material);
+			renderer.material = materialsArray[1];
 		}
 		else
 		{
@@ -107,8 +107,8 @@ public class LevelTwoBulletController : MonoBehaviour
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 
-	    	// Integer y from -10 to 7, since the float result is truncated.
-	    	int temp2 = (int) UnityEngine.Random.Range(-10, 8);
+	    	// Integer y from -10 to 7, since the int Range excludes 8.
+	    	int temp2 = UnityEngine.Random.Range(-10, 8);
 	    	
 	    	Vector3 temp_vector2 = specialPointsEmmiter.gameObject.transform.position;
 	    	

@@ -49,7 +49,7 @@ public class LevelTwoCanonShootingController : MonoBehaviour
 
 			newBullet = ((Rigidbody)(Instantiate(bullet, transform.position, transform.rotation)));
 
-			(newBullet as Rigidbody).AddRelativeForce((Vector3.up * amountOfForce) * 500);
+			newBullet.AddRelativeForce((Vector3.up * amountOfForce) * 500);
             
         }
         else
