@@ -22,9 +22,7 @@ public class CylinderGenerator : MonoBehaviour
 	    
 		// Builds two mirrored triangular stacks of green and orange above, then green and blue
 		// inverted triangles below.
-		int i = 0;
-
-		i = 3;
+		int i = 3;
 
 		while(i > 0)
 		{

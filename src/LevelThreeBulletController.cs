@@ -111,27 +111,21 @@ public class LevelThreeBulletController : MonoBehaviour
 	    	
 	    	// Pickup x is random across the screen width; y is an integer from -10 to 7, since the
 	    	// int Range excludes 8.
-	    	float temp = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
-	    	
 	    	Vector3 temp_vector = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector.x = temp;
+	    	temp_vector.x = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 
-	    	int temp2 = UnityEngine.Random.Range(-10, 8);
-	    	
 	    	Vector3 temp_vector2 = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector2.y = temp2;
+	    	temp_vector2.y = UnityEngine.Random.Range(-10, 8);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector2;
 	    	
-	    	int temp3 = 5;
-	    	
 	    	Vector3 temp_vector3 = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector3.z = temp3;
+	    	temp_vector3.z = 5;
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector3;
 	    	

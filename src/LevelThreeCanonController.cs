@@ -29,11 +29,9 @@ public class LevelThreeCanonController : MonoBehaviour
     {
 		if (transform.position.x < -12)
         {
-		    int tempPosition = -12;
-		    
 		    Vector3 temp_vector = transform.position;
 		    
-		    temp_vector.x = tempPosition;
+		    temp_vector.x = -12;
 		    
 		    transform.position = temp_vector;
 
@@ -42,11 +40,9 @@ public class LevelThreeCanonController : MonoBehaviour
 
 		if (transform.position.x > 12)
         {
-		    int tempPosition2 = 12;
-		    
 		    Vector3 temp_vector2 = transform.position;
 		    
-		    temp_vector2.x = tempPosition2;
+		    temp_vector2.x = 12;
 		    
 		    transform.position = temp_vector2;
 

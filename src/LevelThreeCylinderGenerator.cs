@@ -31,9 +31,7 @@ public class LevelThreeCylinderGenerator : MonoBehaviour
 	public virtual void Start()
 	{
 	    
-		int i = 0;
-
-		i = 6;
+		int i = 6;
 
 		while(i > 0)
 		{

@@ -99,28 +99,22 @@ public class LevelTwoBulletController : MonoBehaviour
 
 	    	specialPointsEmmiter = ((Rigidbody)(Instantiate(SpecialPoints, transform.position, transform.rotation)));
 	    	
-	    	float temp = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
-	    	
 	    	Vector3 temp_vector = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector.x = temp;
+	    	temp_vector.x = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 
 	    	// Integer y from -10 to 7, since the int Range excludes 8.
-	    	int temp2 = UnityEngine.Random.Range(-10, 8);
-	    	
 	    	Vector3 temp_vector2 = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector2.y = temp2;
+	    	temp_vector2.y = UnityEngine.Random.Range(-10, 8);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector2;
 	    	
-	    	int temp3 = 5;
-	    	
 	    	Vector3 temp_vector3 = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector3.z = temp3;
+	    	temp_vector3.z = 5;
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector3;
 		}

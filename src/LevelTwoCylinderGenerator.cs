@@ -17,9 +17,7 @@ public class LevelTwoCylinderGenerator : MonoBehaviour {
 	}
 	
 	public virtual void  Start () {
-		int counter;
-		counter = default(int);
-		counter = 5;
+		int counter = 5;
 		while (counter>0) {
 			// Each row spans counter..5, so the bottom row (counter 1, y 3) has five cylinders and
 			// the top row (counter 5, y 7) has one.

@@ -40,13 +40,9 @@ public class MainMenuController : MonoBehaviour {
 	/// </summary>
 	public virtual void  OnGUI (){	
 		GUI.skin = theme;
-		float screenWidth;
-		float screenHeight;
-		screenWidth = default(float);
-		screenHeight = default(float);
 		// Layout is anchored to the screen position of the world origin, not to the screen size.
-		screenWidth = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
-		screenHeight = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
+		float screenWidth = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
+		float screenHeight = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
 		GUI.Label(new Rect(screenWidth-150, screenHeight-100, 300, 300), "Welcome " + " " + EnterTextbox);
 		
 		// After Return is pressed, Confirm stays true and the name field is no longer drawn.
