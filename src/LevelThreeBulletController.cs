@@ -99,11 +99,11 @@ public class LevelThreeBulletController : MonoBehaviour
 	    	float maxUpMargin = 0;
 	    	
 	    	// Screen corners are projected at depth 5 to get world bounds for the pickup.
-	    	maxLeftMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).y;
+	    	maxBottomMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).y;
 	    	
-	    	maxBottomMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 5)).y;
+	    	maxUpMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 5)).y;
 
-	    	maxUpMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).x;
+	    	maxLeftMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).x;
 	    
 	    	maxRightMargin = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 5)).x;
 
@@ -113,7 +113,7 @@ public class LevelThreeBulletController : MonoBehaviour
 	    	// int Range excludes 8.
 	    	Vector3 temp_vector = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector.x = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
+	    	temp_vector.x = UnityEngine.Random.Range(maxLeftMargin, maxRightMargin);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 

@@ -89,11 +89,11 @@ public class LevelTwoBulletController : MonoBehaviour
 	    	float maxUpMargin = 0;
 	    	
 	    	// Projects screen corners at depth 5 to get the pickup's horizontal range.
-	    	maxLeftMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).y;
+	    	maxBottomMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).y;
 	    	
-	    	maxBottomMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 5)).y;
+	    	maxUpMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 5)).y;
 
-	    	maxUpMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).x;
+	    	maxLeftMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 5)).x;
 	    
 	    	maxRightMargin = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 5)).x;
 
@@ -101,7 +101,7 @@ public class LevelTwoBulletController : MonoBehaviour
 	    	
 	    	Vector3 temp_vector = specialPointsEmmiter.gameObject.transform.position;
 	    	
-	    	temp_vector.x = UnityEngine.Random.Range(maxUpMargin, maxRightMargin);
+	    	temp_vector.x = UnityEngine.Random.Range(maxLeftMargin, maxRightMargin);
 	    	
 	    	specialPointsEmmiter.gameObject.transform.position = temp_vector;
 
