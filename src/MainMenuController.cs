@@ -41,9 +41,9 @@ public class MainMenuController : MonoBehaviour {
 	public virtual void  OnGUI (){	
 		GUI.skin = theme;
 		// Layout is anchored to the screen position of the world origin, not to the screen size.
-		float screenWidth = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
-		float screenHeight = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
-		GUI.Label(new Rect(screenWidth-150, screenHeight-100, 300, 300), "Welcome " + " " + EnterTextbox);
+		float originX = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
+		float originY = Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
+		GUI.Label(new Rect(originX-150, originY-100, 300, 300), "Welcome " + " " + EnterTextbox);
 		
 		// After Return is pressed, Confirm stays true and the name field is no longer drawn.
 		if(Event.current.keyCode == KeyCode.Return){
@@ -58,14 +58,14 @@ public class MainMenuController : MonoBehaviour {
 		// PlayerPrefs gives "" and 0 for keys never saved, so empty slots show as ":0".
 		UpdateScore();
 		//show socore table
-		GUI.Label(new Rect(screenWidth-100, screenHeight+60, 400, 25), FirstUName + ":" + FirstScore);
-		GUI.Label(new Rect(screenWidth-100, screenHeight+90, 400, 25), SecondUName +":"+ SecondScore);
-		GUI.Label(new Rect(screenWidth-100, screenHeight+120, 400, 25), ThirdUName +":"+ ThirdScore);
-		GUI.Label(new Rect(screenWidth-100, screenHeight+150, 400, 25), ForthUName +":"+ ForthScore);
-		GUI.Label(new Rect(screenWidth-100, screenHeight+180, 400, 25), FifthUName +":"+ FifthScore);
+		GUI.Label(new Rect(originX-100, originY+60, 400, 25), FirstUName + ":" + FirstScore);
+		GUI.Label(new Rect(originX-100, originY+90, 400, 25), SecondUName +":"+ SecondScore);
+		GUI.Label(new Rect(originX-100, originY+120, 400, 25), ThirdUName +":"+ ThirdScore);
+		GUI.Label(new Rect(originX-100, originY+150, 400, 25), ForthUName +":"+ ForthScore);
+		GUI.Label(new Rect(originX-100, originY+180, 400, 25), FifthUName +":"+ FifthScore);
 			
 		//swith to level one		
-		if (GUI.Button(new Rect(screenWidth-100, screenHeight+20, 100, 20), "START")){
+		if (GUI.Button(new Rect(originX-100, originY+20, 100, 20), "START")){
 			// Build index 1 must be the first level in the build settings.
 			Application.LoadLevel(1);
 		}
